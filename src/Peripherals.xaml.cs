@@ -1,0 +1,221 @@
+namespace Solvelia.AssetManagement.Forms
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Windows;
+    using Microsoft.EnterpriseManagement.UI.WpfControls;
+    using System.Windows.Controls;
+    using Microsoft.EnterpriseManagement.Common;
+    using Microsoft.EnterpriseManagement.UI.FormsInfra;
+    using Microsoft.EnterpriseManagement.GenericForm;
+    using Microsoft.EnterpriseManagement.UI.DataModel;
+    using Microsoft.EnterpriseManagement.ServiceManager.Application.Common;
+    using Microsoft.EnterpriseManagement.UI.SdkDataAccess.DataAdapters;
+    using Microsoft.EnterpriseManagement.UI.DataAccessLayer;
+    using System.Windows.Input;
+    using Microsoft.EnterpriseManagement.Configuration;
+    using Microsoft.EnterpriseManagement.Subscriptions;
+
+    public partial class Peripherals : UserControl
+    {
+        /// <summary>
+        /// Exposed so the form host can reach the related-items pane that the constructor puts into
+        /// the Related Items tab.
+        /// </summary>
+        public RelatedItemsPane _relatedItemsPane;
+        private Function csfunction;
+
+        public Peripherals()
+        {
+            this.InitializeComponent();
+            // Built in code and assigned to RelatedItemsTab, which is declared empty in the XAML.
+            _relatedItemsPane = new RelatedItemsPane(new ConfigItemRelatedItemsConfiguration());
+            RelatedItemsTab.Content = _relatedItemsPane;
+            csfunction = new Function();
+        }
+
+        /// <summary>
+        /// Shared by all four list views; the sender is the list that was double-clicked.
+        /// </summary>
+        void ListViewItem_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            EditIdentityFromListView((ListView)sender);
+            // Refreshes this form after the linked item's form opens, so the lists reload from the
+            // data context.
+            FormCommands.Refresh.Execute(null, DataContext as IInputElement);
+        }
+
+        /// <summary>
+        /// Opens the selected linked item in its own form. The selection must be a
+        /// BindableCachedDataItem of IComposableProjection, or the cast throws.
+        /// </summary>
+        private void EditIdentityFromListView(ListView listView)
+        {
+            BindableCachedDataItem<IComposableProjection> selected = (BindableCachedDataItem<IComposableProjection>)listView.SelectedItem;
+            IDataItem selected_DataItem = selected;
+            IDataItem thisWin_DataItem = DataContext as IDataItem;
+            EnterpriseManagementObject thisWin_emo = csfunction.GetEnterpriseManagementObject(thisWin_DataItem);
+            FormUtilities.Instance.PopoutForm(selected_DataItem);
+        }
+
+        /// <summary>
+        /// Unlinks the selected order. Any exception, including one from an empty selection, is
+        /// shown in a message box rather than leaving the handler.
+        /// </summary>
+        private void btn_orders_remove(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                BindableCachedDataItem<IComposableProjection> selected = (BindableCachedDataItem<IComposableProjection>)lv_orders.SelectedItem;
+                IDataItem selected_DataItem = selected;
+                EnterpriseManagementObject relatedEmo = csfunction.GetEnterpriseManagementObject(selected_DataItem);
+                EnterpriseManagementObject emo = csfunction.GetEnterpriseManagementObject(DataContext as IDataItem);
+                // For orders, servers and computers the linked item is the source and this
+                // peripheral is the target, so relatedEmo comes first.
+                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.OrdersToPeripherals", relatedEmo, emo);
+                FormCommands.Refresh.Execute(null, emo as IInputElement);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
+        }
+
+        private void btn_orders_view(object sender, RoutedEventArgs e)
+        {
+            EditIdentityFromListView(lv_orders);
+        }
+
+        /// <summary>
+        /// Same as the order removal, for the servers relationship.
+        /// </summary>
+        private void btn_servers_remove(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                BindableCachedDataItem<IComposableProjection> selected = (BindableCachedDataItem<IComposableProjection>)lv_servers.SelectedItem;
+                IDataItem selected_DataItem = selected;
+                EnterpriseManagementObject relatedEmo = csfunction.GetEnterpriseManagementObject(selected_DataItem);
+                EnterpriseManagementObject emo = csfunction.GetEnterpriseManagementObject(DataContext as IDataItem);
+                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.ServersToPeripherals", relatedEmo, emo);
+                FormCommands.Refresh.Execute(null, emo as IInputElement);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
+        }
+
+        private void btn_servers_view(object sender, RoutedEventArgs e)
+        {
+            EditIdentityFromListView(lv_servers);
+        }
+
+        /// <summary>
+        /// Same as the order removal, for the computers relationship.
+        /// </summary>
+        private void btn_computers_remove(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                BindableCachedDataItem<IComposableProjection> selected = (BindableCachedDataItem<IComposableProjection>)lv_computers.SelectedItem;
+                IDataItem selected_DataItem = selected;
+                EnterpriseManagementObject relatedEmo = csfunction.GetEnterpriseManagementObject(selected_DataItem);
+                EnterpriseManagementObject emo = csfunction.GetEnterpriseManagementObject(DataContext as IDataItem);
+                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.ComputersToPeripherals", relatedEmo, emo);
+                FormCommands.Refresh.Execute(null, emo as IInputElement);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
+        }
+
+        private void btn_computers_view(object sender, RoutedEventArgs e)
+        {
+            EditIdentityFromListView(lv_computers);
+        }
+
+        /// <summary>
+        /// Lets the user pick other assets and link them, with this peripheral as the source of the
+        /// relationship.
+        /// </summary>
+        private void btn_others_add(object sender, RoutedEventArgs e)
+        {
+            // Maps each property path of the Others class to the column header the picker shows,
+            // such as "OthersStatus.DisplayName" to "Status".
+            Dictionary<string, string> propertyDict = new Dictionary<string, string>();
+            propertyDict.Add("OthersID", "ID");
+            propertyDict.Add("OthersInventoryNumber", "Inventory Number");
+            propertyDict.Add("OthersDisplayName", "Name");
+            propertyDict.Add("OthersStatus.DisplayName", "Status");
+            propertyDict.Add("OthersRegion.DisplayName", "Region");
+            propertyDict.Add("OthersSite.DisplayName", "Site");
+            propertyDict.Add("OthersCountry.DisplayName", "Country");
+            propertyDict.Add("OthersLocation.DisplayName", "Location");
+            propertyDict.Add("OthersStockLocation.DisplayName", "Stock Location");
+            if (DataContext is IDataItem)
+            {
+                IDataItem thisWin_DataItem = DataContext as IDataItem;
+                EnterpriseManagementObject emo = csfunction.GetEnterpriseManagementObject(thisWin_DataItem);
+                // A new, unsaved item has no object on the server, so the form is submitted first
+                // to create it.
+                if (emo == null)
+                {
+                    FormCommands.Submit.Execute(null, DataContext as IInputElement);
+                }
+                // The link is added only once the item has an "$Id$" property. If the submit did
+                // not produce one, nothing is linked and the form is still refreshed.
+                if (thisWin_DataItem.HasProperty("$Id$"))
+                {
+                    csfunction.AddRelashionship(Data.Others, "Relashionship.Solvelia.AssetManagement.PeripheralsToOthers", csfunction.GetEnterpriseManagementObject(thisWin_DataItem), propertyDict);
+                }
+                FormCommands.Refresh.Execute(null, DataContext as IInputElement);
+            }
+        }
+
+        private void btn_others_remove(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                BindableCachedDataItem<IComposableProjection> selected = (BindableCachedDataItem<IComposableProjection>)lv_others.SelectedItem;
+                IDataItem selected_DataItem = selected;
+                EnterpriseManagementObject relatedEmo = csfunction.GetEnterpriseManagementObject(selected_DataItem);
+                EnterpriseManagementObject emo = csfunction.GetEnterpriseManagementObject(DataContext as IDataItem);
+                // In this relationship the peripheral is the source, so emo comes before
+                // relatedEmo, the reverse of the other removals.
+                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.PeripheralsToOthers", emo, relatedEmo);
+                FormCommands.Refresh.Execute(null, emo as IInputElement);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
+        }
+
+        private void btn_others_view(object sender, RoutedEventArgs e)
+        {
+            EditIdentityFromListView(lv_others);
+        }
+
+        /// <summary>
+        /// Wired to MouseLeave of the name text box. It registers OnPreviewSubmit so the display
+        /// name is copied before the form is saved.
+        /// </summary>
+        private void UserControl_GenerateDisplayName(object sender, System.Windows.RoutedEventArgs e)
+        {
+            this.AddHandler(FormEvents.PreviewSubmitEvent, new EventHandler<PreviewFormCommandEventArgs>(this.OnPreviewSubmit));
+        }
+
+        /// <summary>
+        /// Copies PeripheralsDisplayName into DisplayName so the general name matches the asset's
+        /// own name. ToString throws if PeripheralsDisplayName is null.
+        /// </summary>
+        private void OnPreviewSubmit(object sender, PreviewFormCommandEventArgs e)
+        {
+            IDataItem d = this.DataContext as IDataItem;
+            string peripheralsDisplayName = d["PeripheralsDisplayName"].ToString();
+            d["DisplayName"] = peripheralsDisplayName;
+        }
+    }
+}
