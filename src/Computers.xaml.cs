@@ -3,7 +3,6 @@ using Microsoft.EnterpriseManagement.Configuration;
 using Microsoft.EnterpriseManagement.ConnectorFramework;
 using Microsoft.EnterpriseManagement.ConsoleFramework;
 using Microsoft.EnterpriseManagement.GenericForm;
-using Microsoft.EnterpriseManagement.Runtime;
 using Microsoft.EnterpriseManagement.ServiceManager.Application.Common;
 using Microsoft.EnterpriseManagement.UI.Core.Connection;
 using Microsoft.EnterpriseManagement.UI.DataModel;

@@ -5,7 +5,6 @@ using Microsoft.EnterpriseManagement.UI.Core.Connection;
 using Microsoft.EnterpriseManagement.ConsoleFramework;
 using Microsoft.EnterpriseManagement.UI.DataModel;
 using Microsoft.EnterpriseManagement.Common;
-using Microsoft.EnterpriseManagement.Runtime;
 using Microsoft.EnterpriseManagement.Configuration;
 using Microsoft.EnterpriseManagement.UI.FormsInfra;
 using Microsoft.EnterpriseManagement.ConnectorFramework;

@@ -2,7 +2,6 @@ using Microsoft.EnterpriseManagement.Common;
 using Microsoft.EnterpriseManagement.Configuration;
 using Microsoft.EnterpriseManagement.ConnectorFramework;
 using Microsoft.EnterpriseManagement.ConsoleFramework;
-using Microsoft.EnterpriseManagement.Runtime;
 using Microsoft.EnterpriseManagement.UI.Core.Connection;
 using Microsoft.EnterpriseManagement.UI.DataModel;
 using Microsoft.EnterpriseManagement.UI.SdkDataAccess.DataAdapters;

@@ -1,7 +1,5 @@
 using System;
 using Microsoft.EnterpriseManagement.Common;
-using Microsoft.EnterpriseManagement.UI.Controls;
-using Microsoft.EnterpriseManagement.UI.WpfInfrastructure;
 using System.Windows;
 using Microsoft.EnterpriseManagement.ServiceManager.Application.Common;
 using System.Windows.Controls;

@@ -11,10 +11,8 @@ namespace Solvelia.AssetManagement.Forms
     using Microsoft.EnterpriseManagement.UI.DataModel;
     using Microsoft.EnterpriseManagement.ServiceManager.Application.Common;
     using Microsoft.EnterpriseManagement.UI.SdkDataAccess.DataAdapters;
-    using Microsoft.EnterpriseManagement.UI.DataAccessLayer;
     using System.Windows.Input;
     using Microsoft.EnterpriseManagement.Configuration;
-    using Microsoft.EnterpriseManagement.Subscriptions;
 
     public partial class Phones : UserControl
     {
