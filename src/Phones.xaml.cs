@@ -97,7 +97,7 @@ namespace Solvelia.AssetManagement.Forms
             propertyDict.Add("OthersSite.DisplayName", "Site");
             propertyDict.Add("OthersCountry.DisplayName", "Country");
             propertyDict.Add("OthersLocation.DisplayName", "Location");
-            propertyDict.Add("OthersStockLocation.DisplayName", "Site Location");
+            propertyDict.Add("OthersStockLocation.DisplayName", "Stock Location");
             if (DataContext is IDataItem)
             {
                 IDataItem thisWin_DataItem = DataContext as IDataItem;
