@@ -36,7 +36,7 @@ namespace Microsoft.EnterpriseManagement.ConnectorFramework
         public void Commit(EnterpriseManagementGroup managementGroup)
         {
             if (objects.Contains(null) || added.Concat(removed).Any(r => r.SourceObject == null || r.TargetObject == null))
-                throw new ArgumentNullException("managementObject", "The discovery data holds a null object or relationship end.");
+                throw new InvalidOperationException("The discovery data holds a null object or relationship end.");
 
             EntityObjectStore store = managementGroup.EntityObjects;
             foreach (EnterpriseManagementObject managementObject in objects)
