@@ -36,9 +36,10 @@ namespace Solvelia.AssetManagement.Forms.Example
             var data = new IncrementalDiscoveryData();
             foreach (string className in Classes)
             {
+                string shortName = ShortName(className);
                 var stored = new EnterpriseManagementObject(mg.EntityTypes.GetClass(className, mp));
-                stored.Values[ShortName(className) + "DisplayName"] = stored.Values["DisplayName"] = ShortName(className) + " 1";
-                objects[ShortName(className)] = stored;
+                stored.Values[shortName + "DisplayName"] = stored.Values["DisplayName"] = shortName + " 1";
+                objects[shortName] = stored;
                 data.Add(stored);
             }
             foreach (string relationshipName in Links)
