@@ -1,5 +1,5 @@
 // Start of the forms without the console: does the console's part with the stand-ins in stubs/
-// (a management server holding one object of each class and a few links, the session, the form's
+// (a management server holding two objects of each class and a few links, the session, the form's
 // data item and its Submit and Refresh commands) and opens the form named by the argument.
 using System;
 using System.Collections.Generic;
@@ -37,10 +37,15 @@ namespace Solvelia.AssetManagement.Forms.Example
             foreach (string className in Classes)
             {
                 string shortName = ShortName(className);
-                var stored = new EnterpriseManagementObject(mg.EntityTypes.GetClass(className, mp));
-                stored.Values[shortName + "DisplayName"] = stored.Values["DisplayName"] = shortName + " 1";
-                objects[shortName] = stored;
-                data.Add(stored);
+                // The first object is the one linked and shown; the second is left for the pickers.
+                for (int number = 1; number <= 2; number++)
+                {
+                    var stored = new EnterpriseManagementObject(mg.EntityTypes.GetClass(className, mp));
+                    stored.Values[shortName + "DisplayName"] = stored.Values["DisplayName"] = shortName + " " + number;
+                    if (number == 1)
+                        objects[shortName] = stored;
+                    data.Add(stored);
+                }
             }
             foreach (string relationshipName in Links)
             {
@@ -68,6 +73,7 @@ namespace Solvelia.AssetManagement.Forms.Example
                 submitted.Add(shown);
                 submitted.Commit(mg);
             }));
+            window.InputBindings.Add(new KeyBinding(FormCommands.Submit, Key.S, ModifierKeys.Control));
             window.CommandBindings.Add(new CommandBinding(FormCommands.Refresh, (sender, e) => form.DataContext = Item(shown, true)));
             application.Run(window);
         }
