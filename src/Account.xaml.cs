@@ -35,6 +35,8 @@ namespace Solvelia.AssetManagement.Forms
 
             // One helper shared by every add, remove and view handler on this form.
             csfunction = new Function();
+            // Hooks the name copy into every save, also when the pointer never leaves the name box.
+            UserControl_GenerateDisplayName(this, null);
 
 
         }
@@ -65,8 +67,10 @@ namespace Solvelia.AssetManagement.Forms
         {
             
             // Opens the linked object the user picked in the list, not the server shown by this
-            // form. With no selection the cast yields null, and that null is handed to PopoutForm.
+            // form. With no selection nothing opens.
             BindableCachedDataItem<IComposableProjection> item = (BindableCachedDataItem<IComposableProjection>)listView.SelectedItem;
+            if (item == null)
+                return;
 
             IDataItem dataitem = item;
 
@@ -363,15 +367,16 @@ namespace Solvelia.AssetManagement.Forms
             SingleInstancePicker picker = sender as SingleInstancePicker;
    
             // With no sender of type SingleInstancePicker, the picker is null and this line
-            // throws.
-            FormUtilities.Instance.PopoutForm(picker.Instance);
+            // throws. A picker holding no instance opens nothing.
+            if (picker.Instance != null)
+                FormUtilities.Instance.PopoutForm(picker.Instance);
         }
 
         void UserControl_GenerateDisplayName(object sender, RoutedEventArgs e)
         {
-            // The submit hook is only added once the pointer has left the name box. Every further
-            // mouse leave adds it again, so OnPreviewSubmit runs once per registration. Each run
-            // copies the same value.
+            // The submit hook is added when the form is built and again on each mouse leave of the
+            // name box; removing it first keeps a single registration.
+            this.RemoveHandler(FormEvents.PreviewSubmitEvent, new EventHandler<PreviewFormCommandEventArgs>(OnPreviewSubmit));
             this.AddHandler(FormEvents.PreviewSubmitEvent, new EventHandler<PreviewFormCommandEventArgs>(OnPreviewSubmit));
         }
    
@@ -379,9 +384,9 @@ namespace Solvelia.AssetManagement.Forms
         {
             IDataItem di = this.DataContext as IDataItem;
             // Runs before the form is saved, so the stored DisplayName always matches the entered
-            // server name. An empty name box leaves ServersDisplayName null, and ToString then
-            // throws.
-            string Name = di["ServersDisplayName"].ToString();
+            // server name. An empty name box leaves ServersDisplayName null, and DisplayName
+            // then too.
+            string Name = di["ServersDisplayName"]?.ToString();
             di["DisplayName"] = Name;
 
         }

@@ -42,6 +42,8 @@ namespace Solvelia.AssetManagement.Forms
             // Function resolves the management group session when constructed, so the console
             // session must already be available when this form is created.
             csfunction = new Function();
+            // Hooks the name copy into every save, also when the pointer never leaves the name box.
+            UserControl_GenerateDisplayName(this, null);
         }
 
         private void ListViewItem_MouseDoubleClick(object sender, MouseButtonEventArgs e)
@@ -54,9 +56,11 @@ namespace Solvelia.AssetManagement.Forms
 
         private void EditIdentityFromListView(ListView listView)
         {
-            // Throws if nothing is selected or the selection is not a cached projection item; the
-            // double-click and View callers do not catch this.
+            // Opens nothing if nothing is selected, and throws if the selection is not a cached
+            // projection item; the double-click and View callers do not catch this.
             BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection> selectItem = (BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection>)listView.SelectedItem;
+            if (selectItem == null)
+                return;
             IDataItem dataItem = (IDataItem)selectItem;
             IDataItem mainItem = this.DataContext as IDataItem;
             // The result is not used; the call only costs a server lookup.
@@ -292,23 +296,25 @@ namespace Solvelia.AssetManagement.Forms
         {
             var instancePicker = sender as SingleInstancePicker;
             // Throws if the sender is not a SingleInstancePicker; opens the chosen user's own
-            // form.
-            FormUtilities.Instance.PopoutForm(instancePicker.Instance);
+            // form, if one is chosen.
+            if (instancePicker.Instance != null)
+                FormUtilities.Instance.PopoutForm(instancePicker.Instance);
         }
 
         private void UserControl_GenerateDisplayName(object sender, RoutedEventArgs e)
         {
-            // Runs on every mouse leave of the name box, so OnPreviewSubmit is registered once per
-            // leave and can run several times per submit; each run writes the same value.
+            // Runs when the form is built and on every mouse leave of the name box; removing the
+            // hook first keeps OnPreviewSubmit registered once.
+            RemoveHandler(FormEvents.PreviewSubmitEvent, new EventHandler<PreviewFormCommandEventArgs>(OnPreviewSubmit));
             AddHandler(FormEvents.PreviewSubmitEvent, new EventHandler<PreviewFormCommandEventArgs>(OnPreviewSubmit));
         }
 
         private void OnPreviewSubmit(object sender, PreviewFormCommandEventArgs e)
         {
             IDataItem mainItem = this.DataContext as IDataItem;
-            // Throws if the form has no data item or ComputersDisplayName is null, which would
-            // stop the submit.
-            string displayname = mainItem["ComputersDisplayName"].ToString();
+            // Throws if the form has no data item, which would stop the submit; a null
+            // ComputersDisplayName leaves DisplayName null.
+            string displayname = mainItem["ComputersDisplayName"]?.ToString();
             // DisplayName is copied from the computer name just before the submit, so the saved
             // record shows the entered name.
             mainItem["DisplayName"] = displayname;

@@ -88,8 +88,8 @@ namespace Solvelia.AssetManagement.Forms
                     cemoTarget = new EnterpriseManagementObject[filter.PickedInstances.Count];
                     foreach (var instance in filter.PickedInstances)
                     {
-                        // An entry can be null when its lookup fails, which the caller does not
-                        // check.
+                        // An entry is null when its lookup fails, as for an object deleted since
+                        // the picker listed it; the caller skips it.
                         cemoTarget[i] = GetEnterpriseManagementObject(instance);
                         i++;
                     }
@@ -127,6 +127,8 @@ namespace Solvelia.AssetManagement.Forms
                 // and commits on its own, so a failure partway keeps earlier links.
                 for (; i < cemoTarget.Length; i++)
                 {
+                    if (cemoTarget[i] == null)
+                        continue;
                     relationship.SetTarget(cemoTarget[i]);
 
                     IncrementalDiscoveryData data = new IncrementalDiscoveryData();

@@ -131,6 +131,8 @@ namespace Solvelia.AssetManagement.Forms
 
             csfunction = new Function();
 
+            UserControl_GenerateDisplayName(this, null); //Name copy on every save
+
         }
 
 		
@@ -156,6 +158,9 @@ namespace Solvelia.AssetManagement.Forms
 
 
              BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection> item = (BindableCachedDataItem<Microsoft.EnterpriseManagement.Common. IComposableProjection>)listView.SelectedItem;
+
+             if (item == null)
+                 return;
 
              IDataItem irelateditems = item;
 
@@ -636,7 +641,8 @@ namespace Solvelia.AssetManagement.Forms
          private void InstancePicker_MouseDoubleClick(object sender, MouseButtonEventArgs e)
          {
              SingleInstancePicker instancepicker = sender as SingleInstancePicker;
-             FormUtilities.Instance.PopoutForm(instancepicker.Instance);
+             if (instancepicker.Instance != null)
+                 FormUtilities.Instance.PopoutForm(instancepicker.Instance);
          }
 
 
@@ -645,8 +651,9 @@ namespace Solvelia.AssetManagement.Forms
 
          {
 
-                 // Add event handler for submit
+                 // Add event handler for submit, once
 
+                 this.RemoveHandler(FormEvents.PreviewSubmitEvent, new EventHandler<PreviewFormCommandEventArgs>(OnPreviewSubmit));
                  this.AddHandler(FormEvents.PreviewSubmitEvent, new EventHandler<PreviewFormCommandEventArgs>(OnPreviewSubmit));
 
          }
@@ -660,7 +667,7 @@ namespace Solvelia.AssetManagement.Forms
 
                  IDataItem nd = this.DataContext as IDataItem;
 
-                 string ndisplay = nd["OrdersDisplayName"].ToString();
+                 string ndisplay = nd["OrdersDisplayName"]?.ToString();
                  nd["DisplayName"] = ndisplay;
 
         }

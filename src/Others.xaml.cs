@@ -29,6 +29,8 @@ namespace Solvelia.AssetManagement.Forms
 
             // One Function instance serves every remove and view handler on this form.
             csfunction = new Function();
+            // Hooks the name copy into every save, also when the pointer never leaves the name box.
+            UserControl_GenerateDisplayName(this, null);
 
 
 
@@ -43,13 +45,15 @@ namespace Solvelia.AssetManagement.Forms
         }
 
         /// <summary>
-        /// Opens the selected row of the given list in its own form. The cast throws if no row is
-        /// selected, and nothing here catches it.
+        /// Opens the selected row of the given list in its own form; with no row selected, nothing
+        /// opens.
         /// </summary>
         private void EditIdentityFromListView(ListView listView)
         {
 
             var cachedItem = (BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection>)listView.SelectedItem;
+            if (cachedItem == null)
+                return;
 
             IDataItem baseModel1 = cachedItem;
             // emoBase is computed but not used by PopoutForm; it still calls into Function, so
@@ -224,10 +228,10 @@ namespace Solvelia.AssetManagement.Forms
 
         private void UserControl_GenerateDisplayName(object sender, RoutedEventArgs e)
         {
-            // Runs on every MouseLeave of the display-name box, so each pass adds another
-            // PreviewSubmit handler; on save OnPreviewSubmit then runs once per registration. Each
-            // run writes the same value, so repeats give the same result, but the handler is never
-            // attached if the pointer never leaves the box.
+            // Runs when the form is built and on every MouseLeave of the display-name box; the
+            // PreviewSubmit handler is removed before it is added, so OnPreviewSubmit runs once per
+            // save.
+            this.RemoveHandler(FormEvents.PreviewSubmitEvent, new System.EventHandler<PreviewFormCommandEventArgs>(OnPreviewSubmit));
             this.AddHandler(FormEvents.PreviewSubmitEvent, new System.EventHandler<PreviewFormCommandEventArgs>(OnPreviewSubmit));
         }
 
@@ -238,9 +242,9 @@ namespace Solvelia.AssetManagement.Forms
         private void OnPreviewSubmit(object sender, PreviewFormCommandEventArgs e)
         {
             var baseModel = this.DataContext as IDataItem;
-            // Throws if DataContext is not an IDataItem or if OthersDisplayName is null; the
-            // exception is not caught here.
-            string othersDisplayName =  baseModel["OthersDisplayName"].ToString();
+            // Throws if DataContext is not an IDataItem; the exception is not caught here. A null
+            // OthersDisplayName leaves DisplayName null.
+            string othersDisplayName =  baseModel["OthersDisplayName"]?.ToString();
             baseModel["DisplayName"] = othersDisplayName;
 
 

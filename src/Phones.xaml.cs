@@ -30,6 +30,8 @@ namespace Solvelia.AssetManagement.Forms
             _relatedItemsPane = new RelatedItemsPane(new ConfigItemRelatedItemsConfiguration());
             RelatedItemsTab.Content = _relatedItemsPane;
             csfunction = new Function();
+            // Hooks the name copy into every save, also when the pointer never leaves the name box.
+            UserControl_GenerateDisplayName(this, null);
         }
 
         void ListViewItem_MouseDoubleClick(object sender, MouseButtonEventArgs e)
@@ -41,12 +43,14 @@ namespace Solvelia.AssetManagement.Forms
         }
 
         /// <summary>
-        /// Opens the selected linked item in its own form. The selection must be a
-        /// BindableCachedDataItem of IComposableProjection, or the cast throws.
+        /// Opens the selected linked item in its own form; with none selected, nothing opens. The
+        /// selection must be a BindableCachedDataItem of IComposableProjection, or the cast throws.
         /// </summary>
         private void EditIdentityFromListView(ListView listView)
         {
             BindableCachedDataItem<IComposableProjection> selected = (BindableCachedDataItem<IComposableProjection>)listView.SelectedItem;
+            if (selected == null)
+                return;
             IDataItem selected_DataItem = selected;
             IDataItem thisWin_DataItem = DataContext as IDataItem;
             EnterpriseManagementObject thisWin_emo = csfunction.GetEnterpriseManagementObject(thisWin_DataItem);
@@ -143,22 +147,23 @@ namespace Solvelia.AssetManagement.Forms
         }
 
         /// <summary>
-        /// Wired to MouseLeave of the name text box. It registers OnPreviewSubmit so the display
-        /// name is copied before the form is saved.
+        /// Called by the constructor and wired to MouseLeave of the name text box. It registers
+        /// OnPreviewSubmit once so the display name is copied before the form is saved.
         /// </summary>
         private void UserControl_GenerateDisplayName(object sender, System.Windows.RoutedEventArgs e)
         {
+            this.RemoveHandler(FormEvents.PreviewSubmitEvent, new EventHandler<PreviewFormCommandEventArgs>(this.OnPreviewSubmit));
             this.AddHandler(FormEvents.PreviewSubmitEvent, new EventHandler<PreviewFormCommandEventArgs>(this.OnPreviewSubmit));
         }
 
         /// <summary>
         /// Copies PhonesDisplayName into DisplayName so the general name matches the phone's own
-        /// name. ToString throws if PhonesDisplayName is null.
+        /// name. A null PhonesDisplayName leaves DisplayName null.
         /// </summary>
         private void OnPreviewSubmit(object sender, PreviewFormCommandEventArgs e)
         {
             IDataItem d = this.DataContext as IDataItem;
-            string peripheralsDisplayName = d["PhonesDisplayName"].ToString();
+            string peripheralsDisplayName = d["PhonesDisplayName"]?.ToString();
             d["DisplayName"] = peripheralsDisplayName;
         }
     }

@@ -31,6 +31,8 @@ namespace Solvelia.AssetManagement.Forms
 
 
             csfunction = new Function();
+            // Hooks the name copy into every save, also when the pointer never leaves the name box.
+            UserControl_GenerateDisplayName(this, null);
 
 
         }
@@ -58,9 +60,10 @@ namespace Solvelia.AssetManagement.Forms
         void EditIdentityFromListView(ListView listView)
         {
             
-            // Opens the selected order itself, not the supplier. With no selection the item is
-            // null.
+            // Opens the selected order itself, not the supplier. With no selection nothing opens.
             BindableCachedDataItem<IComposableProjection> item = (BindableCachedDataItem<IComposableProjection>)listView.SelectedItem;
+            if (item == null)
+                return;
             
             IDataItem dataitem = item;
        
@@ -156,8 +159,9 @@ namespace Solvelia.AssetManagement.Forms
         }
         void UserControl_GenerateDisplayName(object sender, RoutedEventArgs e)
         {
-            // The hook is added on every mouse leave of the name box. The copy in OnPreviewSubmit
-            // gives the same result however often it runs.
+            // The hook is added when the form is built and on every mouse leave of the name box;
+            // removing it first keeps a single registration.
+            this.RemoveHandler(FormEvents.PreviewSubmitEvent, new EventHandler<PreviewFormCommandEventArgs>(OnPreviewSubmit));
             this.AddHandler(FormEvents.PreviewSubmitEvent, new EventHandler<PreviewFormCommandEventArgs>(OnPreviewSubmit));
         }
 
@@ -165,8 +169,8 @@ namespace Solvelia.AssetManagement.Forms
         {
             IDataItem di = this.DataContext as IDataItem;
             // Runs just before saving, so DisplayName always follows the entered supplier name. A
-            // null name throws here.
-            string Name = di["SuppliersDisplayName"].ToString();
+            // null name leaves DisplayName null.
+            string Name = di["SuppliersDisplayName"]?.ToString();
             di["DisplayName"] = Name;
 
         }

@@ -31,6 +31,8 @@ namespace Solvelia.AssetManagement.Forms
             this._relatedItemsPane = new RelatedItemsPane(new ConfigItemRelatedItemsConfiguration());
             this.RelatedItemsTab.Content = this._relatedItemsPane;
             csfunction = new Function();
+            // Hooks the name copy into every save, also when the pointer never leaves the name box.
+            UserControl_GenerateDisplayName(this, null);
         }
 
         private void ListViewItem_MouseDoubleClick(object sender, MouseButtonEventArgs e)
@@ -44,6 +46,9 @@ namespace Solvelia.AssetManagement.Forms
         private void EditIdentityFromListView(ListView listView)
         {
             BindableCachedDataItem<IComposableProjection> SelectedItem = (BindableCachedDataItem<IComposableProjection>)listView.SelectedItem;
+            // With nothing selected, nothing opens.
+            if (SelectedItem == null)
+                return;
             IDataItem DataObject = SelectedItem;
             IDataItem ContextItem = this.DataContext as IDataItem;
             EnterpriseManagementObject CurrentItem = csfunction.GetEnterpriseManagementObject(ContextItem);
@@ -205,8 +210,9 @@ namespace Solvelia.AssetManagement.Forms
         #endregion
         private void UserControl_GenerateDisplayName(object sender, RoutedEventArgs e)
         {
-            // The pre-submit handler is only attached after the pointer has left the name box.
-            // Until then, saving does not copy the name into DisplayName.
+            // The pre-submit handler is attached when the form is built and again after the pointer
+            // has left the name box; removing it first keeps a single registration.
+            this.RemoveHandler(FormEvents.PreviewSubmitEvent, new EventHandler<PreviewFormCommandEventArgs>(OnPreviewSubmit));
             this.AddHandler(FormEvents.PreviewSubmitEvent, new EventHandler<PreviewFormCommandEventArgs>(OnPreviewSubmit));
 
         }
@@ -218,7 +224,7 @@ namespace Solvelia.AssetManagement.Forms
         private void OnPreviewSubmit(object sender, PreviewFormCommandEventArgs e)
         {
             IDataItem ContextItem = this.DataContext as IDataItem;
-            string NewDisplayName = ContextItem["NetworksDisplayName"].ToString();
+            string NewDisplayName = ContextItem["NetworksDisplayName"]?.ToString();
             ContextItem["DisplayName"] = NewDisplayName;
         }
     }

@@ -28,14 +28,19 @@ namespace Solvelia.AssetManagement.Forms.Tests
 
         public FunctionTests()
         {
-            // Registers the session as the console does before it loads a form.
-            IServiceContainer services = (IServiceContainer)FrameworkServices.GetService(typeof(IServiceContainer));
-            services.RemoveService(typeof(IManagementGroupSession));
-            services.AddService(typeof(IManagementGroupSession), new ManagementGroupSession(mg));
+            Register(mg);
             function = new Function();
             server = Store(Servers);
             first = Store(Peripherals);
             second = Store(Peripherals);
+        }
+
+        // Registers the session as the console does before it loads a form.
+        static void Register(EnterpriseManagementGroup group)
+        {
+            IServiceContainer services = (IServiceContainer)FrameworkServices.GetService(typeof(IServiceContainer));
+            services.RemoveService(typeof(IManagementGroupSession));
+            services.AddService(typeof(IManagementGroupSession), new ManagementGroupSession(group));
         }
 
         EnterpriseManagementObject Store(string className)
@@ -69,6 +74,22 @@ namespace Solvelia.AssetManagement.Forms.Tests
             AddPeripherals("1 2\n");
 
             Assert.Equal(new[] { first, second }, LinkedPeripherals());
+        }
+
+        [Fact]
+        public void Link_PickedPeripheralDeletedSinceTheListingIsSkipped()
+        {
+            // The picker lists a view of the store taken before the second peripheral was deleted.
+            var listing = new EnterpriseManagementGroup();
+            var data = new IncrementalDiscoveryData();
+            data.Add(first);
+            data.Add(new EnterpriseManagementObject(first.Class));
+            data.Commit(listing);
+            Register(listing);
+
+            AddPeripherals("1 2\n");
+
+            Assert.Equal(new[] { first }, LinkedPeripherals());
         }
 
         [Fact]
