@@ -696,7 +696,7 @@ namespace Solvelia.AssetManagement.Forms
 
             System.Uri resourceLocater = new System.Uri("/Solvelia.AssetManagement.Forms;component/orders.xaml", System.UriKind.Relative);
 
-            #line 1 "..\..\orders.xaml"
+            #line 1 "..\..\Orders.xaml"
 
             System.Windows.Application.LoadComponent(this, resourceLocater);
 
@@ -722,7 +722,7 @@ namespace Solvelia.AssetManagement.Forms
 
             case 1:
 
-            #line 60 "..\..\orders.xaml"
+            #line 60 "..\..\Orders.xaml"
 
                 ((System.Windows.Controls.TextBox)(target)).MouseLeave += new System.Windows.Input.MouseEventHandler(this.UserControl_GenerateDisplayName);
 
@@ -734,7 +734,7 @@ namespace Solvelia.AssetManagement.Forms
 
             case 2:
 
-            #line 63 "..\..\orders.xaml"
+            #line 63 "..\..\Orders.xaml"
 
                 ((Microsoft.EnterpriseManagement.UI.WpfControls.SingleInstancePicker)(target)).MouseDoubleClick += new System.Windows.Input.MouseButtonEventHandler(this.InstancePicker_MouseDoubleClick);
 
@@ -754,7 +754,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.lv_servers = ((System.Windows.Controls.ListView)(target));
 
-            #line 99 "..\..\orders.xaml"
+            #line 99 "..\..\Orders.xaml"
 
             this.lv_servers.MouseDoubleClick += new System.Windows.Input.MouseButtonEventHandler(this.ListViewItem_MouseDoubleClick);
 
@@ -768,7 +768,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.servers_add = ((System.Windows.Controls.Button)(target));
 
-            #line 108 "..\..\orders.xaml"
+            #line 108 "..\..\Orders.xaml"
 
             this.servers_add.Click += new System.Windows.RoutedEventHandler(this.btn_servers_add);
 
@@ -782,7 +782,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.servers_remove = ((System.Windows.Controls.Button)(target));
 
-            #line 109 "..\..\orders.xaml"
+            #line 109 "..\..\Orders.xaml"
 
             this.servers_remove.Click += new System.Windows.RoutedEventHandler(this.btn_servers_remove);
 
@@ -796,7 +796,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.servers_view = ((System.Windows.Controls.Button)(target));
 
-            #line 110 "..\..\orders.xaml"
+            #line 110 "..\..\Orders.xaml"
 
             this.servers_view.Click += new System.Windows.RoutedEventHandler(this.btn_servers_view);
 
@@ -810,7 +810,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.lv_computers = ((System.Windows.Controls.ListView)(target));
 
-            #line 126 "..\..\orders.xaml"
+            #line 126 "..\..\Orders.xaml"
 
             this.lv_computers.MouseDoubleClick += new System.Windows.Input.MouseButtonEventHandler(this.ListViewItem_MouseDoubleClick);
 
@@ -824,7 +824,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.computers_add = ((System.Windows.Controls.Button)(target));
 
-            #line 135 "..\..\orders.xaml"
+            #line 135 "..\..\Orders.xaml"
 
             this.computers_add.Click += new System.Windows.RoutedEventHandler(this.btn_computers_add);
 
@@ -838,7 +838,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.computers_remove = ((System.Windows.Controls.Button)(target));
 
-            #line 136 "..\..\orders.xaml"
+            #line 136 "..\..\Orders.xaml"
 
             this.computers_remove.Click += new System.Windows.RoutedEventHandler(this.btn_computers_remove);
 
@@ -852,7 +852,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.computers_view = ((System.Windows.Controls.Button)(target));
 
-            #line 137 "..\..\orders.xaml"
+            #line 137 "..\..\Orders.xaml"
 
             this.computers_view.Click += new System.Windows.RoutedEventHandler(this.btn_computers_view);
 
@@ -866,7 +866,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.lv_peripherals = ((System.Windows.Controls.ListView)(target));
 
-            #line 153 "..\..\orders.xaml"
+            #line 153 "..\..\Orders.xaml"
 
             this.lv_peripherals.MouseDoubleClick += new System.Windows.Input.MouseButtonEventHandler(this.ListViewItem_MouseDoubleClick);
 
@@ -880,7 +880,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.peripherals_add = ((System.Windows.Controls.Button)(target));
 
-            #line 162 "..\..\orders.xaml"
+            #line 162 "..\..\Orders.xaml"
 
             this.peripherals_add.Click += new System.Windows.RoutedEventHandler(this.btn_peripherals_add);
 
@@ -894,7 +894,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.peripherals_remove = ((System.Windows.Controls.Button)(target));
 
-            #line 163 "..\..\orders.xaml"
+            #line 163 "..\..\Orders.xaml"
 
             this.peripherals_remove.Click += new System.Windows.RoutedEventHandler(this.btn_peripherals_remove);
 
@@ -908,7 +908,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.peripherals_view = ((System.Windows.Controls.Button)(target));
 
-            #line 164 "..\..\orders.xaml"
+            #line 164 "..\..\Orders.xaml"
 
             this.peripherals_view.Click += new System.Windows.RoutedEventHandler(this.btn_peripherals_view);
 
@@ -922,7 +922,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.lv_networks = ((System.Windows.Controls.ListView)(target));
 
-            #line 180 "..\..\orders.xaml"
+            #line 180 "..\..\Orders.xaml"
 
             this.lv_networks.MouseDoubleClick += new System.Windows.Input.MouseButtonEventHandler(this.ListViewItem_MouseDoubleClick);
 
@@ -936,7 +936,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.netwoks_add = ((System.Windows.Controls.Button)(target));
 
-            #line 189 "..\..\orders.xaml"
+            #line 189 "..\..\Orders.xaml"
 
             this.netwoks_add.Click += new System.Windows.RoutedEventHandler(this.btn_networks_add);
 
@@ -950,7 +950,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.networks_remove = ((System.Windows.Controls.Button)(target));
 
-            #line 190 "..\..\orders.xaml"
+            #line 190 "..\..\Orders.xaml"
 
             this.networks_remove.Click += new System.Windows.RoutedEventHandler(this.btn_networks_remove);
 
@@ -964,7 +964,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.networks_view = ((System.Windows.Controls.Button)(target));
 
-            #line 191 "..\..\orders.xaml"
+            #line 191 "..\..\Orders.xaml"
 
             this.networks_view.Click += new System.Windows.RoutedEventHandler(this.btn_networks_view);
 
@@ -978,7 +978,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.lv_phones = ((System.Windows.Controls.ListView)(target));
 
-            #line 207 "..\..\orders.xaml"
+            #line 207 "..\..\Orders.xaml"
 
             this.lv_phones.MouseDoubleClick += new System.Windows.Input.MouseButtonEventHandler(this.ListViewItem_MouseDoubleClick);
 
@@ -992,7 +992,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.phones_add = ((System.Windows.Controls.Button)(target));
 
-            #line 216 "..\..\orders.xaml"
+            #line 216 "..\..\Orders.xaml"
 
             this.phones_add.Click += new System.Windows.RoutedEventHandler(this.btn_phones_add);
 
@@ -1006,7 +1006,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.phones_remove = ((System.Windows.Controls.Button)(target));
 
-            #line 217 "..\..\orders.xaml"
+            #line 217 "..\..\Orders.xaml"
 
             this.phones_remove.Click += new System.Windows.RoutedEventHandler(this.btn_phones_remove);
 
@@ -1020,7 +1020,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.phones_view = ((System.Windows.Controls.Button)(target));
 
-            #line 218 "..\..\orders.xaml"
+            #line 218 "..\..\Orders.xaml"
 
             this.phones_view.Click += new System.Windows.RoutedEventHandler(this.btn_phones_view);
 
@@ -1034,7 +1034,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.lv_others = ((System.Windows.Controls.ListView)(target));
 
-            #line 234 "..\..\orders.xaml"
+            #line 234 "..\..\Orders.xaml"
 
             this.lv_others.MouseDoubleClick += new System.Windows.Input.MouseButtonEventHandler(this.ListViewItem_MouseDoubleClick);
 
@@ -1048,7 +1048,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.others_add = ((System.Windows.Controls.Button)(target));
 
-            #line 243 "..\..\orders.xaml"
+            #line 243 "..\..\Orders.xaml"
 
             this.others_add.Click += new System.Windows.RoutedEventHandler(this.btn_others_add);
 
@@ -1062,7 +1062,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.others_remove = ((System.Windows.Controls.Button)(target));
 
-            #line 244 "..\..\orders.xaml"
+            #line 244 "..\..\Orders.xaml"
 
             this.others_remove.Click += new System.Windows.RoutedEventHandler(this.btn_others_remove);
 
@@ -1076,7 +1076,7 @@ namespace Solvelia.AssetManagement.Forms
 
             this.others_view = ((System.Windows.Controls.Button)(target));
 
-            #line 245 "..\..\orders.xaml"
+            #line 245 "..\..\Orders.xaml"
 
             this.others_view.Click += new System.Windows.RoutedEventHandler(this.btn_others_view);
 

@@ -13,7 +13,7 @@ namespace Solvelia.AssetManagement.Forms
     using Microsoft.EnterpriseManagement.UI.SdkDataAccess.DataAdapters;
     using Microsoft.EnterpriseManagement.UI.FormsInfra;
     /// <summary>
-    /// Interaction logic for networks.xaml
+    /// Interaction logic for Networks.xaml
     /// </summary>
     public partial class Networks : System.Windows.Controls.UserControl
     {
