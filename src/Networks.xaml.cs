@@ -71,7 +71,7 @@ namespace Solvelia.AssetManagement.Forms
                 EnterpriseManagementObject CurrentOwner = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
                 // Orders are the source and the network is the target, as in OrdersToNetworks. The
                 // same holds for servers and computers below.
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.OrdersToNetworks", CurrentItem, CurrentOwner);
+                csfunction.DeleteRelashionship(Data.RelationshipOrdersToNetworks, CurrentItem, CurrentOwner);
                 // Refresh reloads the lists so the unlinked item disappears.
                 FormCommands.Refresh.Execute(null, CurrentOwner as IInputElement);
             }
@@ -97,7 +97,7 @@ namespace Solvelia.AssetManagement.Forms
                 IDataItem DataObject = SelectedItem;
                 EnterpriseManagementObject CurrentItem = csfunction.GetEnterpriseManagementObject(DataObject);
                 EnterpriseManagementObject CurrentOwner = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.ServersToNetworks", CurrentItem, CurrentOwner);
+                csfunction.DeleteRelashionship(Data.RelationshipServersToNetworks, CurrentItem, CurrentOwner);
                 FormCommands.Refresh.Execute(null, CurrentOwner as IInputElement);
             }
             catch (Exception ezz)
@@ -125,7 +125,7 @@ namespace Solvelia.AssetManagement.Forms
                 IDataItem DataObject = SelectedItem;
                 EnterpriseManagementObject CurrentItem = csfunction.GetEnterpriseManagementObject(DataObject);
                 EnterpriseManagementObject CurrentOwner = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.ComputersToNetworks", CurrentItem, CurrentOwner);
+                csfunction.DeleteRelashionship(Data.RelationshipComputersToNetworks, CurrentItem, CurrentOwner);
                 FormCommands.Refresh.Execute(null, CurrentOwner as IInputElement);
             }
             catch (Exception ezz)
@@ -176,7 +176,7 @@ namespace Solvelia.AssetManagement.Forms
                 {
                     // The lookup is fetched again rather than reusing CurrentItem, because
                     // CurrentItem is still null when the submit above has just created the record.
-                    csfunction.AddRelashionship(Data.Others, "Relashionship.Solvelia.AssetManagement.NetworksToOthers", csfunction.GetEnterpriseManagementObject(ContextItem), MonitoredPropertyList);
+                    csfunction.AddRelashionship(Data.Others, Data.RelationshipNetworksToOthers, csfunction.GetEnterpriseManagementObject(ContextItem), MonitoredPropertyList);
                 }
                 FormCommands.Refresh.Execute(null, this.DataContext as IInputElement);
             }
@@ -194,7 +194,7 @@ namespace Solvelia.AssetManagement.Forms
                 // the orders, servers and computers handlers. This matches the direction in the
                 // NetworksToOthers name, so swapping the arguments would name a relationship that
                 // does not exist.
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.NetworksToOthers", CurrentOwner, CurrentItem);
+                csfunction.DeleteRelashionship(Data.RelationshipNetworksToOthers, CurrentOwner, CurrentItem);
                 FormCommands.Refresh.Execute(null, CurrentOwner as IInputElement);
             }
             catch (Exception ezz)

@@ -218,7 +218,7 @@ namespace Solvelia.AssetManagement.Forms
 
                  {
 
-                     csfunction.AddRelashionship(Data.Servers, "Relashionship.Solvelia.AssetManagement.OrdersToServers", csfunction.GetEnterpriseManagementObject(objectist), def_props);
+                     csfunction.AddRelashionship(Data.Servers, Data.RelationshipOrdersToServers, csfunction.GetEnterpriseManagementObject(objectist), def_props);
 
                      
 
@@ -251,7 +251,7 @@ namespace Solvelia.AssetManagement.Forms
 
                  Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objlist = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
 
-                 csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.OrdersToServers", objlist, emoirelateditems);
+                 csfunction.DeleteRelashionship(Data.RelationshipOrdersToServers, objlist, emoirelateditems);
 
                  
 
@@ -335,7 +335,7 @@ namespace Solvelia.AssetManagement.Forms
 
                  {
 
-                     csfunction.AddRelashionship(Data.Computers, "Relashionship.Solvelia.AssetManagement.OrdersToComputers", csfunction.GetEnterpriseManagementObject(objectist), def_props);
+                     csfunction.AddRelashionship(Data.Computers, Data.RelationshipOrdersToComputers, csfunction.GetEnterpriseManagementObject(objectist), def_props);
 
                      
 
@@ -368,7 +368,7 @@ namespace Solvelia.AssetManagement.Forms
 
                  Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objlist = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
 
-                 csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.OrdersToComputers", objlist, emoirelateditems);
+                 csfunction.DeleteRelashionship(Data.RelationshipOrdersToComputers, objlist, emoirelateditems);
 
                  
 
@@ -427,7 +427,7 @@ namespace Solvelia.AssetManagement.Forms
                      Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Submit.Execute(null, this.DataContext as IInputElement);
                  if (objectist.HasProperty("$Id$"))
                  {
-                     csfunction.AddRelashionship(Data.Peripherals, "Relashionship.Solvelia.AssetManagement.OrdersToPeripherals", csfunction.GetEnterpriseManagementObject(objectist), def_props);
+                     csfunction.AddRelashionship(Data.Peripherals, Data.RelationshipOrdersToPeripherals, csfunction.GetEnterpriseManagementObject(objectist), def_props);
 
                  }
                  Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, this.DataContext as IInputElement);
@@ -444,7 +444,7 @@ namespace Solvelia.AssetManagement.Forms
                  Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject emoirelateditems = csfunction.GetEnterpriseManagementObject(irelateditems);
 
                  Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objlist = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
-                 csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.OrdersToPeripherals", objlist, emoirelateditems);
+                 csfunction.DeleteRelashionship(Data.RelationshipOrdersToPeripherals, objlist, emoirelateditems);
                  
 
                  Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, objlist as IInputElement);
@@ -485,7 +485,7 @@ namespace Solvelia.AssetManagement.Forms
                      Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Submit.Execute(null, this.DataContext as IInputElement);
                  if (objectist.HasProperty("$Id$"))
                  {
-                     csfunction.AddRelashionship(Data.Networks, "Relashionship.Solvelia.AssetManagement.OrdersToNetworks", csfunction.GetEnterpriseManagementObject(objectist), def_props);
+                     csfunction.AddRelashionship(Data.Networks, Data.RelationshipOrdersToNetworks, csfunction.GetEnterpriseManagementObject(objectist), def_props);
 
                  }
                  Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, this.DataContext as IInputElement);
@@ -502,7 +502,7 @@ namespace Solvelia.AssetManagement.Forms
                  Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject emoirelateditems = csfunction.GetEnterpriseManagementObject(irelateditems);
 
                  Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objlist = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
-                 csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.OrdersToNetworks", objlist, emoirelateditems);
+                 csfunction.DeleteRelashionship(Data.RelationshipOrdersToNetworks, objlist, emoirelateditems);
                  
 
                  Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, objlist as IInputElement);
@@ -543,7 +543,7 @@ namespace Solvelia.AssetManagement.Forms
                      Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Submit.Execute(null, this.DataContext as IInputElement);
                  if (objectist.HasProperty("$Id$"))
                  {
-                     csfunction.AddRelashionship(Data.Phones, "Relashionship.Solvelia.AssetManagement.OrdersToPhones", csfunction.GetEnterpriseManagementObject(objectist), def_props);
+                     csfunction.AddRelashionship(Data.Phones, Data.RelationshipOrdersToPhones, csfunction.GetEnterpriseManagementObject(objectist), def_props);
 
                  }
                  Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, this.DataContext as IInputElement);
@@ -560,7 +560,7 @@ namespace Solvelia.AssetManagement.Forms
                  Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject emoirelateditems = csfunction.GetEnterpriseManagementObject(irelateditems);
 
                  Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objlist = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
-                 csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.OrdersToPhones", objlist, emoirelateditems);
+                 csfunction.DeleteRelashionship(Data.RelationshipOrdersToPhones, objlist, emoirelateditems);
                  
 
                  Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, objlist as IInputElement);
@@ -601,7 +601,7 @@ namespace Solvelia.AssetManagement.Forms
                      Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Submit.Execute(null, this.DataContext as IInputElement);
                  if (objectist.HasProperty("$Id$"))
                  {
-                     csfunction.AddRelashionship(Data.Others, "Relashionship.Solvelia.AssetManagement.OrdersToOthers", csfunction.GetEnterpriseManagementObject(objectist), def_props);
+                     csfunction.AddRelashionship(Data.Others, Data.RelationshipOrdersToOthers, csfunction.GetEnterpriseManagementObject(objectist), def_props);
 
                  }
                  Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, this.DataContext as IInputElement);
@@ -618,7 +618,7 @@ namespace Solvelia.AssetManagement.Forms
                  Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject emoirelateditems = csfunction.GetEnterpriseManagementObject(irelateditems);
 
                  Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objlist = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
-                 csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.OrdersToOthers", objlist, emoirelateditems);
+                 csfunction.DeleteRelashionship(Data.RelationshipOrdersToOthers, objlist, emoirelateditems);
                  
 
                  Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, objlist as IInputElement);

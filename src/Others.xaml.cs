@@ -81,7 +81,7 @@ namespace Solvelia.AssetManagement.Forms
                 var emoBase = csfunction.GetEnterpriseManagementObject(baseModel);
                 // The linked item is passed first and the form's own object second; the same order
                 // is kept for every relationship type below, so a new list should follow it.
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.OrdersToOthers", monitoringObject, emoBase);
+                csfunction.DeleteRelashionship(Data.RelationshipOrdersToOthers, monitoringObject, emoBase);
 
                 // Refresh is aimed at emoBase cast to IInputElement; when the cast gives null, WPF
                 // routes the command to the element that has keyboard focus.
@@ -108,7 +108,7 @@ namespace Solvelia.AssetManagement.Forms
                 var monitoringObject = csfunction.GetEnterpriseManagementObject(baseModel1);
                 var baseModel = this.DataContext as IDataItem;
                 var emoBase = csfunction.GetEnterpriseManagementObject(baseModel);
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.ServersToOthers", monitoringObject, emoBase);
+                csfunction.DeleteRelashionship(Data.RelationshipServersToOthers, monitoringObject, emoBase);
 
                 FormCommands.Refresh.Execute(null, emoBase as System.Windows.IInputElement);
             }
@@ -133,7 +133,7 @@ namespace Solvelia.AssetManagement.Forms
                 var monitoringObject = csfunction.GetEnterpriseManagementObject(baseModel1);
                 var baseModel = this.DataContext as IDataItem;
                 var emoBase = csfunction.GetEnterpriseManagementObject(baseModel);
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.ComputersToOthers", monitoringObject, emoBase);
+                csfunction.DeleteRelashionship(Data.RelationshipComputersToOthers, monitoringObject, emoBase);
 
                 FormCommands.Refresh.Execute(null, emoBase as System.Windows.IInputElement);
             }
@@ -158,7 +158,7 @@ namespace Solvelia.AssetManagement.Forms
                 var monitoringObject = csfunction.GetEnterpriseManagementObject(baseModel1);
                 var baseModel = this.DataContext as IDataItem;
                 var emoBase = csfunction.GetEnterpriseManagementObject(baseModel);
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.PeripheralsToOthers", monitoringObject, emoBase);
+                csfunction.DeleteRelashionship(Data.RelationshipPeripheralsToOthers, monitoringObject, emoBase);
 
                 FormCommands.Refresh.Execute(null, emoBase as System.Windows.IInputElement);
             }
@@ -183,7 +183,7 @@ namespace Solvelia.AssetManagement.Forms
                 var monitoringObject = csfunction.GetEnterpriseManagementObject(baseModel1);
                 var baseModel = this.DataContext as IDataItem;
                 var emoBase = csfunction.GetEnterpriseManagementObject(baseModel);
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.NetworksToOthers", monitoringObject, emoBase);
+                csfunction.DeleteRelashionship(Data.RelationshipNetworksToOthers, monitoringObject, emoBase);
 
                 FormCommands.Refresh.Execute(null, emoBase as System.Windows.IInputElement);
             }
@@ -209,7 +209,7 @@ namespace Solvelia.AssetManagement.Forms
                 var monitoringObject = csfunction.GetEnterpriseManagementObject(baseModel1);
                 var baseModel = this.DataContext as IDataItem;
                 var emoBase = csfunction.GetEnterpriseManagementObject(baseModel);
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.PhonesToOthers", monitoringObject, emoBase);
+                csfunction.DeleteRelashionship(Data.RelationshipPhonesToOthers, monitoringObject, emoBase);
 
                 FormCommands.Refresh.Execute(null, emoBase as System.Windows.IInputElement);
             }

@@ -74,7 +74,7 @@ namespace Solvelia.AssetManagement.Forms
                 EnterpriseManagementObject emo = csfunction.GetEnterpriseManagementObject(DataContext as IDataItem);
                 // For orders, servers and computers the linked item is the source and this
                 // peripheral is the target, so relatedEmo comes first.
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.OrdersToPeripherals", relatedEmo, emo);
+                csfunction.DeleteRelashionship(Data.RelationshipOrdersToPeripherals, relatedEmo, emo);
                 FormCommands.Refresh.Execute(null, emo as IInputElement);
             }
             catch (Exception ex)
@@ -99,7 +99,7 @@ namespace Solvelia.AssetManagement.Forms
                 IDataItem selected_DataItem = selected;
                 EnterpriseManagementObject relatedEmo = csfunction.GetEnterpriseManagementObject(selected_DataItem);
                 EnterpriseManagementObject emo = csfunction.GetEnterpriseManagementObject(DataContext as IDataItem);
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.ServersToPeripherals", relatedEmo, emo);
+                csfunction.DeleteRelashionship(Data.RelationshipServersToPeripherals, relatedEmo, emo);
                 FormCommands.Refresh.Execute(null, emo as IInputElement);
             }
             catch (Exception ex)
@@ -124,7 +124,7 @@ namespace Solvelia.AssetManagement.Forms
                 IDataItem selected_DataItem = selected;
                 EnterpriseManagementObject relatedEmo = csfunction.GetEnterpriseManagementObject(selected_DataItem);
                 EnterpriseManagementObject emo = csfunction.GetEnterpriseManagementObject(DataContext as IDataItem);
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.ComputersToPeripherals", relatedEmo, emo);
+                csfunction.DeleteRelashionship(Data.RelationshipComputersToPeripherals, relatedEmo, emo);
                 FormCommands.Refresh.Execute(null, emo as IInputElement);
             }
             catch (Exception ex)
@@ -170,7 +170,7 @@ namespace Solvelia.AssetManagement.Forms
                 // not produce one, nothing is linked and the form is still refreshed.
                 if (thisWin_DataItem.HasProperty("$Id$"))
                 {
-                    csfunction.AddRelashionship(Data.Others, "Relashionship.Solvelia.AssetManagement.PeripheralsToOthers", csfunction.GetEnterpriseManagementObject(thisWin_DataItem), propertyDict);
+                    csfunction.AddRelashionship(Data.Others, Data.RelationshipPeripheralsToOthers, csfunction.GetEnterpriseManagementObject(thisWin_DataItem), propertyDict);
                 }
                 FormCommands.Refresh.Execute(null, DataContext as IInputElement);
             }
@@ -186,7 +186,7 @@ namespace Solvelia.AssetManagement.Forms
                 EnterpriseManagementObject emo = csfunction.GetEnterpriseManagementObject(DataContext as IDataItem);
                 // In this relationship the peripheral is the source, so emo comes before
                 // relatedEmo, the reverse of the other removals.
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.PeripheralsToOthers", emo, relatedEmo);
+                csfunction.DeleteRelashionship(Data.RelationshipPeripheralsToOthers, emo, relatedEmo);
                 FormCommands.Refresh.Execute(null, emo as IInputElement);
             }
             catch (Exception ex)

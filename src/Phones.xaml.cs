@@ -71,7 +71,7 @@ namespace Solvelia.AssetManagement.Forms
                 EnterpriseManagementObject emo = csfunction.GetEnterpriseManagementObject(DataContext as IDataItem);
                 // For orders the linked order is the source and this phone is the target, so
                 // relatedEmo comes first.
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.OrdersToPhones", relatedEmo, emo);
+                csfunction.DeleteRelashionship(Data.RelationshipOrdersToPhones, relatedEmo, emo);
                 FormCommands.Refresh.Execute(null, emo as IInputElement);
             }
             catch (Exception ex)
@@ -116,7 +116,7 @@ namespace Solvelia.AssetManagement.Forms
                 // is linked, but the form is still refreshed.
                 if (thisWin_DataItem.HasProperty("$Id$"))
                 {
-                    csfunction.AddRelashionship(Data.Others, "Relashionship.Solvelia.AssetManagement.PhonesToOthers", csfunction.GetEnterpriseManagementObject(thisWin_DataItem), propertyDict);
+                    csfunction.AddRelashionship(Data.Others, Data.RelationshipPhonesToOthers, csfunction.GetEnterpriseManagementObject(thisWin_DataItem), propertyDict);
                 }
                 FormCommands.Refresh.Execute(null, DataContext as IInputElement);
             }
@@ -132,7 +132,7 @@ namespace Solvelia.AssetManagement.Forms
                 EnterpriseManagementObject emo = csfunction.GetEnterpriseManagementObject(DataContext as IDataItem);
                 // The phone is the source here, so emo comes before relatedEmo, the reverse of the
                 // order removal.
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.PhonesToOthers", emo, relatedEmo);
+                csfunction.DeleteRelashionship(Data.RelationshipPhonesToOthers, emo, relatedEmo);
                 FormCommands.Refresh.Execute(null, emo as IInputElement);
             }
             catch (Exception ex)

@@ -101,7 +101,7 @@ namespace Solvelia.AssetManagement.Forms
                 EnterpriseManagementObject emo_selected = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
                 // The argument order here is reversed from the other remove handlers: the order
                 // comes first and the server second, matching the direction of OrdersToServers.
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.OrdersToServers"
+                csfunction.DeleteRelashionship(Data.RelationshipOrdersToServers
                 , emo_items_orders, emo_selected
             );
 
@@ -166,7 +166,7 @@ namespace Solvelia.AssetManagement.Forms
                     csfunction.AddRelashionship(
                             Data.Peripherals
                         ,
-                        "Relashionship.Solvelia.AssetManagement.ServersToPeripherals"
+                        Data.RelationshipServersToPeripherals
                         , csfunction.GetEnterpriseManagementObject(selectedObject),
                           columns
                     );
@@ -190,7 +190,7 @@ namespace Solvelia.AssetManagement.Forms
                 EnterpriseManagementObject emo_selected = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
                 // The server is the source and the peripheral the target, following
                 // ServersToPeripherals.
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.ServersToPeripherals"
+                csfunction.DeleteRelashionship(Data.RelationshipServersToPeripherals
                 , emo_selected, emo_items_orders
             );
 
@@ -243,7 +243,7 @@ namespace Solvelia.AssetManagement.Forms
                     csfunction.AddRelashionship(
                             Data.Networks
                         ,
-                        "Relashionship.Solvelia.AssetManagement.ServersToNetworks"
+                        Data.RelationshipServersToNetworks
                         , csfunction.GetEnterpriseManagementObject(selectedObject),
                           columns
                     );
@@ -265,7 +265,7 @@ namespace Solvelia.AssetManagement.Forms
 
 
                 EnterpriseManagementObject emo_selected = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.ServersToNetworks"
+                csfunction.DeleteRelashionship(Data.RelationshipServersToNetworks
                 , emo_selected, emo_items_orders
             );
 
@@ -319,7 +319,7 @@ namespace Solvelia.AssetManagement.Forms
                     csfunction.AddRelashionship(
                             Data.Others
                         ,
-                        "Relashionship.Solvelia.AssetManagement.ServersToOthers"
+                        Data.RelationshipServersToOthers
                         , csfunction.GetEnterpriseManagementObject(selectedObject),
                           columns
                     );
@@ -343,7 +343,7 @@ namespace Solvelia.AssetManagement.Forms
 
 
                 EnterpriseManagementObject emo_selected = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.ServersToOthers"
+                csfunction.DeleteRelashionship(Data.RelationshipServersToOthers
                 , emo_selected, emo_items_insurances
             );
 

@@ -106,7 +106,7 @@ namespace Solvelia.AssetManagement.Forms
                     csfunction.AddRelashionship(
                             Data.Orders
                         ,
-                        "Relashionship.Solvelia.AssetManagement.SuppliersToOrders"
+                        Data.RelationshipSuppliersToOrders
                         , csfunction.GetEnterpriseManagementObject(selectedObject),
                       columns
                     );
@@ -135,7 +135,7 @@ namespace Solvelia.AssetManagement.Forms
                 // The supplier is the source and the order the target, following
                 // SuppliersToOrders. A missing selection or a failed delete ends in the message
                 // box below.
-                csfunction.DeleteRelashionship("Relashionship.Solvelia.AssetManagement.SuppliersToOrders"
+                csfunction.DeleteRelashionship(Data.RelationshipSuppliersToOrders
                 , emo_selected, emo_items_orders
             );
 
