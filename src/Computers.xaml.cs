@@ -74,14 +74,14 @@ namespace Solvelia.AssetManagement.Forms
             {
                 BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection> selectItem = (BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection>)lv_orders.SelectedItem;
                 IDataItem dataItem = (IDataItem)selectItem;
-                EnterpriseManagementObject xOMObjectSource = csfunction.GetEnterpriseManagementObject(dataItem);
+                EnterpriseManagementObject xOMLinkedObject = csfunction.GetEnterpriseManagementObject(dataItem);
 
                 EnterpriseManagementObject xOMMainObject = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
 
 
                 // Orders link to computers with the order as source and the computer as target, so
                 // the argument order is reversed compared with the other Remove handlers.
-                csfunction.DeleteRelashionship(Data.RelationshipOrdersToComputers, xOMObjectSource, xOMMainObject);
+                csfunction.DeleteRelashionship(Data.RelationshipOrdersToComputers, xOMLinkedObject, xOMMainObject);
 
                 // The target is an EnterpriseManagementObject, not a UI element, so this cast
                 // yields null and the command is executed with no target element.
@@ -145,14 +145,14 @@ namespace Solvelia.AssetManagement.Forms
             {
                 BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection> selectItem = (BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection>)lv_peripherals.SelectedItem;
                 IDataItem dataItem = (IDataItem)selectItem;
-                EnterpriseManagementObject xOMObjectSource = csfunction.GetEnterpriseManagementObject(dataItem);
+                EnterpriseManagementObject xOMLinkedObject = csfunction.GetEnterpriseManagementObject(dataItem);
 
                 EnterpriseManagementObject xOMMainObject = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
                 
 
                 // Computer is the relationship source and the peripheral the target; the order
                 // must match the relationship definition.
-                csfunction.DeleteRelashionship(Data.RelationshipComputersToPeripherals, xOMMainObject, xOMObjectSource);
+                csfunction.DeleteRelashionship(Data.RelationshipComputersToPeripherals, xOMMainObject, xOMLinkedObject);
                 FormCommands.Refresh.Execute(null, xOMMainObject as IInputElement);
             }
             catch (Exception ex)
@@ -210,12 +210,12 @@ namespace Solvelia.AssetManagement.Forms
             {
                 BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection> selectItem = (BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection>)lv_networks.SelectedItem;
                 IDataItem dataItem = (IDataItem)selectItem;
-                EnterpriseManagementObject xOMObjectSource = csfunction.GetEnterpriseManagementObject(dataItem);
+                EnterpriseManagementObject xOMLinkedObject = csfunction.GetEnterpriseManagementObject(dataItem);
 
                 EnterpriseManagementObject xOMMainObject = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
 
 
-                csfunction.DeleteRelashionship(Data.RelationshipComputersToNetworks, xOMMainObject, xOMObjectSource);
+                csfunction.DeleteRelashionship(Data.RelationshipComputersToNetworks, xOMMainObject, xOMLinkedObject);
                 FormCommands.Refresh.Execute(null, xOMMainObject as IInputElement);
             }
             catch (Exception ex)
@@ -274,11 +274,11 @@ namespace Solvelia.AssetManagement.Forms
             {
                 BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection> selectItem = (BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection>)lv_others.SelectedItem;
                 IDataItem dataItem = (IDataItem)selectItem;
-                EnterpriseManagementObject xOMObjectSource = csfunction.GetEnterpriseManagementObject(dataItem);
+                EnterpriseManagementObject xOMLinkedObject = csfunction.GetEnterpriseManagementObject(dataItem);
 
                 EnterpriseManagementObject xOMMainObject = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
 
-                csfunction.DeleteRelashionship(Data.RelationshipComputersToOthers, xOMMainObject, xOMObjectSource);
+                csfunction.DeleteRelashionship(Data.RelationshipComputersToOthers, xOMMainObject, xOMLinkedObject);
                 FormCommands.Refresh.Execute(null, xOMMainObject as IInputElement);
             }
             catch (Exception ex)

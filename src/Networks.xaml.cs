@@ -144,18 +144,18 @@ namespace Solvelia.AssetManagement.Forms
 
         private void btn_others_add(object sender, RoutedEventArgs e)
         {
-            Dictionary<String, String> MonitoredPropertyList = new Dictionary<String, String>();
+            Dictionary<String, String> columns = new Dictionary<String, String>();
 
             // Keys are property paths on the Others projection and values are the column headers
             // shown in the picker. Adding the same key twice throws.
-            MonitoredPropertyList.Add("OthersID", "ID");
-            MonitoredPropertyList.Add("OthersDisplayName", "Name");
-            MonitoredPropertyList.Add("OthersStatus.DisplayName", "Status");
-            MonitoredPropertyList.Add("OthersRegion.DisplayName", "Region");
-            MonitoredPropertyList.Add("OthersSite.DisplayName", "Site");
-            MonitoredPropertyList.Add("OthersCountry.DisplayName", "Country");
-            MonitoredPropertyList.Add("OthersLocation.DisplayName", "Location");
-            MonitoredPropertyList.Add("OthersStockLocation.DisplayName", "Stock Location");
+            columns.Add("OthersID", "ID");
+            columns.Add("OthersDisplayName", "Name");
+            columns.Add("OthersStatus.DisplayName", "Status");
+            columns.Add("OthersRegion.DisplayName", "Region");
+            columns.Add("OthersSite.DisplayName", "Site");
+            columns.Add("OthersCountry.DisplayName", "Country");
+            columns.Add("OthersLocation.DisplayName", "Location");
+            columns.Add("OthersStockLocation.DisplayName", "Stock Location");
 
 
             if (this.DataContext is IDataItem)
@@ -176,7 +176,7 @@ namespace Solvelia.AssetManagement.Forms
                 {
                     // The lookup is fetched again rather than reusing CurrentItem, because
                     // CurrentItem is still null when the submit above has just created the record.
-                    csfunction.AddRelashionship(Data.Others, Data.RelationshipNetworksToOthers, csfunction.GetEnterpriseManagementObject(ContextItem), MonitoredPropertyList);
+                    csfunction.AddRelashionship(Data.Others, Data.RelationshipNetworksToOthers, csfunction.GetEnterpriseManagementObject(ContextItem), columns);
                 }
                 FormCommands.Refresh.Execute(null, this.DataContext as IInputElement);
             }

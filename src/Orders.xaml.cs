@@ -83,7 +83,7 @@ namespace Solvelia.AssetManagement.Forms
 
         internal System.Windows.Controls.ListView lv_networks;
 
-        internal System.Windows.Controls.Button netwoks_add;
+        internal System.Windows.Controls.Button networks_add;
 
         internal System.Windows.Controls.Button networks_remove;
 
@@ -164,9 +164,9 @@ namespace Solvelia.AssetManagement.Forms
 
              IDataItem irelateditems = item;
 
-             IDataItem objectist = this.DataContext as IDataItem;
+             IDataItem orderItem = this.DataContext as IDataItem;
 
-             Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objectlist = csfunction.GetEnterpriseManagementObject(objectist);
+             Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject orderObject = csfunction.GetEnterpriseManagementObject(orderItem);
 
              FormUtilities.Instance.PopoutForm(irelateditems);
 
@@ -206,19 +206,19 @@ namespace Solvelia.AssetManagement.Forms
 
              {
 
-                 IDataItem objectist = this.DataContext as IDataItem;
+                 IDataItem orderItem = this.DataContext as IDataItem;
 
-                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objectlist = csfunction.GetEnterpriseManagementObject(objectist);
+                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject orderObject = csfunction.GetEnterpriseManagementObject(orderItem);
 
-                 if (objectlist == null)
+                 if (orderObject == null)
 
                      Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Submit.Execute(null, this.DataContext as IInputElement);
 
-                 if (objectist.HasProperty("$Id$"))
+                 if (orderItem.HasProperty("$Id$"))
 
                  {
 
-                     csfunction.AddRelashionship(Data.Servers, Data.RelationshipOrdersToServers, csfunction.GetEnterpriseManagementObject(objectist), def_props);
+                     csfunction.AddRelashionship(Data.Servers, Data.RelationshipOrdersToServers, csfunction.GetEnterpriseManagementObject(orderItem), def_props);
 
                      
 
@@ -249,15 +249,15 @@ namespace Solvelia.AssetManagement.Forms
 
 
 
-                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objlist = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
+                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject orderObject = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
 
-                 csfunction.DeleteRelashionship(Data.RelationshipOrdersToServers, objlist, emoirelateditems);
+                 csfunction.DeleteRelashionship(Data.RelationshipOrdersToServers, orderObject, emoirelateditems);
 
                  
 
 
 
-                 Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, objlist as IInputElement);
+                 Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, orderObject as IInputElement);
 
              }
 
@@ -323,19 +323,19 @@ namespace Solvelia.AssetManagement.Forms
 
              {
 
-                 IDataItem objectist = this.DataContext as IDataItem;
+                 IDataItem orderItem = this.DataContext as IDataItem;
 
-                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objectlist = csfunction.GetEnterpriseManagementObject(objectist);
+                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject orderObject = csfunction.GetEnterpriseManagementObject(orderItem);
 
-                 if (objectlist == null)
+                 if (orderObject == null)
 
                      Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Submit.Execute(null, this.DataContext as IInputElement);
 
-                 if (objectist.HasProperty("$Id$"))
+                 if (orderItem.HasProperty("$Id$"))
 
                  {
 
-                     csfunction.AddRelashionship(Data.Computers, Data.RelationshipOrdersToComputers, csfunction.GetEnterpriseManagementObject(objectist), def_props);
+                     csfunction.AddRelashionship(Data.Computers, Data.RelationshipOrdersToComputers, csfunction.GetEnterpriseManagementObject(orderItem), def_props);
 
                      
 
@@ -366,15 +366,15 @@ namespace Solvelia.AssetManagement.Forms
 
 
 
-                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objlist = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
+                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject orderObject = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
 
-                 csfunction.DeleteRelashionship(Data.RelationshipOrdersToComputers, objlist, emoirelateditems);
+                 csfunction.DeleteRelashionship(Data.RelationshipOrdersToComputers, orderObject, emoirelateditems);
 
                  
 
 
 
-                 Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, objlist as IInputElement);
+                 Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, orderObject as IInputElement);
 
              }
 
@@ -421,13 +421,13 @@ namespace Solvelia.AssetManagement.Forms
 
              if (this.DataContext is IDataItem)
              {
-                 IDataItem objectist = this.DataContext as IDataItem;
-                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objectlist = csfunction.GetEnterpriseManagementObject(objectist);
-                 if (objectlist == null)
+                 IDataItem orderItem = this.DataContext as IDataItem;
+                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject orderObject = csfunction.GetEnterpriseManagementObject(orderItem);
+                 if (orderObject == null)
                      Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Submit.Execute(null, this.DataContext as IInputElement);
-                 if (objectist.HasProperty("$Id$"))
+                 if (orderItem.HasProperty("$Id$"))
                  {
-                     csfunction.AddRelashionship(Data.Peripherals, Data.RelationshipOrdersToPeripherals, csfunction.GetEnterpriseManagementObject(objectist), def_props);
+                     csfunction.AddRelashionship(Data.Peripherals, Data.RelationshipOrdersToPeripherals, csfunction.GetEnterpriseManagementObject(orderItem), def_props);
 
                  }
                  Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, this.DataContext as IInputElement);
@@ -443,11 +443,11 @@ namespace Solvelia.AssetManagement.Forms
                  IDataItem irelateditems = item;
                  Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject emoirelateditems = csfunction.GetEnterpriseManagementObject(irelateditems);
 
-                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objlist = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
-                 csfunction.DeleteRelashionship(Data.RelationshipOrdersToPeripherals, objlist, emoirelateditems);
+                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject orderObject = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
+                 csfunction.DeleteRelashionship(Data.RelationshipOrdersToPeripherals, orderObject, emoirelateditems);
                  
 
-                 Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, objlist as IInputElement);
+                 Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, orderObject as IInputElement);
              }
              catch (Exception ed)
              {
@@ -479,13 +479,13 @@ namespace Solvelia.AssetManagement.Forms
 
              if (this.DataContext is IDataItem)
              {
-                 IDataItem objectist = this.DataContext as IDataItem;
-                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objectlist = csfunction.GetEnterpriseManagementObject(objectist);
-                 if (objectlist == null)
+                 IDataItem orderItem = this.DataContext as IDataItem;
+                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject orderObject = csfunction.GetEnterpriseManagementObject(orderItem);
+                 if (orderObject == null)
                      Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Submit.Execute(null, this.DataContext as IInputElement);
-                 if (objectist.HasProperty("$Id$"))
+                 if (orderItem.HasProperty("$Id$"))
                  {
-                     csfunction.AddRelashionship(Data.Networks, Data.RelationshipOrdersToNetworks, csfunction.GetEnterpriseManagementObject(objectist), def_props);
+                     csfunction.AddRelashionship(Data.Networks, Data.RelationshipOrdersToNetworks, csfunction.GetEnterpriseManagementObject(orderItem), def_props);
 
                  }
                  Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, this.DataContext as IInputElement);
@@ -501,11 +501,11 @@ namespace Solvelia.AssetManagement.Forms
                  IDataItem irelateditems = item;
                  Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject emoirelateditems = csfunction.GetEnterpriseManagementObject(irelateditems);
 
-                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objlist = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
-                 csfunction.DeleteRelashionship(Data.RelationshipOrdersToNetworks, objlist, emoirelateditems);
+                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject orderObject = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
+                 csfunction.DeleteRelashionship(Data.RelationshipOrdersToNetworks, orderObject, emoirelateditems);
                  
 
-                 Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, objlist as IInputElement);
+                 Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, orderObject as IInputElement);
              }
              catch (Exception ed)
              {
@@ -537,13 +537,13 @@ namespace Solvelia.AssetManagement.Forms
 
              if (this.DataContext is IDataItem)
              {
-                 IDataItem objectist = this.DataContext as IDataItem;
-                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objectlist = csfunction.GetEnterpriseManagementObject(objectist);
-                 if (objectlist == null)
+                 IDataItem orderItem = this.DataContext as IDataItem;
+                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject orderObject = csfunction.GetEnterpriseManagementObject(orderItem);
+                 if (orderObject == null)
                      Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Submit.Execute(null, this.DataContext as IInputElement);
-                 if (objectist.HasProperty("$Id$"))
+                 if (orderItem.HasProperty("$Id$"))
                  {
-                     csfunction.AddRelashionship(Data.Phones, Data.RelationshipOrdersToPhones, csfunction.GetEnterpriseManagementObject(objectist), def_props);
+                     csfunction.AddRelashionship(Data.Phones, Data.RelationshipOrdersToPhones, csfunction.GetEnterpriseManagementObject(orderItem), def_props);
 
                  }
                  Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, this.DataContext as IInputElement);
@@ -559,11 +559,11 @@ namespace Solvelia.AssetManagement.Forms
                  IDataItem irelateditems = item;
                  Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject emoirelateditems = csfunction.GetEnterpriseManagementObject(irelateditems);
 
-                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objlist = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
-                 csfunction.DeleteRelashionship(Data.RelationshipOrdersToPhones, objlist, emoirelateditems);
+                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject orderObject = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
+                 csfunction.DeleteRelashionship(Data.RelationshipOrdersToPhones, orderObject, emoirelateditems);
                  
 
-                 Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, objlist as IInputElement);
+                 Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, orderObject as IInputElement);
              }
              catch (Exception ed)
              {
@@ -595,13 +595,13 @@ namespace Solvelia.AssetManagement.Forms
 
              if (this.DataContext is IDataItem)
              {
-                 IDataItem objectist = this.DataContext as IDataItem;
-                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objectlist = csfunction.GetEnterpriseManagementObject(objectist);
-                 if (objectlist == null)
+                 IDataItem orderItem = this.DataContext as IDataItem;
+                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject orderObject = csfunction.GetEnterpriseManagementObject(orderItem);
+                 if (orderObject == null)
                      Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Submit.Execute(null, this.DataContext as IInputElement);
-                 if (objectist.HasProperty("$Id$"))
+                 if (orderItem.HasProperty("$Id$"))
                  {
-                     csfunction.AddRelashionship(Data.Others, Data.RelationshipOrdersToOthers, csfunction.GetEnterpriseManagementObject(objectist), def_props);
+                     csfunction.AddRelashionship(Data.Others, Data.RelationshipOrdersToOthers, csfunction.GetEnterpriseManagementObject(orderItem), def_props);
 
                  }
                  Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, this.DataContext as IInputElement);
@@ -617,11 +617,11 @@ namespace Solvelia.AssetManagement.Forms
                  IDataItem irelateditems = item;
                  Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject emoirelateditems = csfunction.GetEnterpriseManagementObject(irelateditems);
 
-                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject objlist = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
-                 csfunction.DeleteRelashionship(Data.RelationshipOrdersToOthers, objlist, emoirelateditems);
+                 Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject orderObject = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
+                 csfunction.DeleteRelashionship(Data.RelationshipOrdersToOthers, orderObject, emoirelateditems);
                  
 
-                 Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, objlist as IInputElement);
+                 Microsoft.EnterpriseManagement.UI.FormsInfra.FormCommands.Refresh.Execute(null, orderObject as IInputElement);
              }
              catch (Exception ed)
              {
@@ -934,11 +934,11 @@ namespace Solvelia.AssetManagement.Forms
 
             case 17:
 
-            this.netwoks_add = ((System.Windows.Controls.Button)(target));
+            this.networks_add = ((System.Windows.Controls.Button)(target));
 
             #line 189 "..\..\Orders.xaml"
 
-            this.netwoks_add.Click += new System.Windows.RoutedEventHandler(this.btn_networks_add);
+            this.networks_add.Click += new System.Windows.RoutedEventHandler(this.btn_networks_add);
 
             #line default
 

@@ -55,14 +55,14 @@ namespace Solvelia.AssetManagement.Forms
             if (cachedItem == null)
                 return;
 
-            IDataItem baseModel1 = cachedItem;
+            IDataItem selectedModel = cachedItem;
             // emoBase is computed but not used by PopoutForm; it still calls into Function, so
             // removing it changes whether that call can throw.
             var baseModel = this.DataContext as IDataItem;
             var emoBase = csfunction.GetEnterpriseManagementObject(baseModel);
 
 
-            FormUtilities.Instance.PopoutForm(baseModel1);
+            FormUtilities.Instance.PopoutForm(selectedModel);
         }
 
 
@@ -75,13 +75,13 @@ namespace Solvelia.AssetManagement.Forms
                 // The cast throws when nothing is selected (SelectedItem is null); the catch below
                 // shows the exception text instead of removing anything.
                 var cachedItem = (BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection>)lv_orders.SelectedItem;
-                IDataItem baseModel1 = cachedItem;
-                var monitoringObject = csfunction.GetEnterpriseManagementObject(baseModel1);
+                IDataItem selectedModel = cachedItem;
+                var relatedObject = csfunction.GetEnterpriseManagementObject(selectedModel);
                 var baseModel = this.DataContext as IDataItem;
                 var emoBase = csfunction.GetEnterpriseManagementObject(baseModel);
                 // The linked item is passed first and the form's own object second; the same order
                 // is kept for every relationship type below, so a new list should follow it.
-                csfunction.DeleteRelashionship(Data.RelationshipOrdersToOthers, monitoringObject, emoBase);
+                csfunction.DeleteRelashionship(Data.RelationshipOrdersToOthers, relatedObject, emoBase);
 
                 // Refresh is aimed at emoBase cast to IInputElement; when the cast gives null, WPF
                 // routes the command to the element that has keyboard focus.
@@ -104,11 +104,11 @@ namespace Solvelia.AssetManagement.Forms
             try
             {
                 var cachedItem = (BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection>)lv_servers.SelectedItem;
-                IDataItem baseModel1 = cachedItem;
-                var monitoringObject = csfunction.GetEnterpriseManagementObject(baseModel1);
+                IDataItem selectedModel = cachedItem;
+                var relatedObject = csfunction.GetEnterpriseManagementObject(selectedModel);
                 var baseModel = this.DataContext as IDataItem;
                 var emoBase = csfunction.GetEnterpriseManagementObject(baseModel);
-                csfunction.DeleteRelashionship(Data.RelationshipServersToOthers, monitoringObject, emoBase);
+                csfunction.DeleteRelashionship(Data.RelationshipServersToOthers, relatedObject, emoBase);
 
                 FormCommands.Refresh.Execute(null, emoBase as System.Windows.IInputElement);
             }
@@ -129,11 +129,11 @@ namespace Solvelia.AssetManagement.Forms
             try
             {
                 var cachedItem = (BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection>)lv_computers.SelectedItem;
-                IDataItem baseModel1 = cachedItem;
-                var monitoringObject = csfunction.GetEnterpriseManagementObject(baseModel1);
+                IDataItem selectedModel = cachedItem;
+                var relatedObject = csfunction.GetEnterpriseManagementObject(selectedModel);
                 var baseModel = this.DataContext as IDataItem;
                 var emoBase = csfunction.GetEnterpriseManagementObject(baseModel);
-                csfunction.DeleteRelashionship(Data.RelationshipComputersToOthers, monitoringObject, emoBase);
+                csfunction.DeleteRelashionship(Data.RelationshipComputersToOthers, relatedObject, emoBase);
 
                 FormCommands.Refresh.Execute(null, emoBase as System.Windows.IInputElement);
             }
@@ -154,11 +154,11 @@ namespace Solvelia.AssetManagement.Forms
             try
             {
                 var cachedItem = (BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection>)lv_peripherals.SelectedItem;
-                IDataItem baseModel1 = cachedItem;
-                var monitoringObject = csfunction.GetEnterpriseManagementObject(baseModel1);
+                IDataItem selectedModel = cachedItem;
+                var relatedObject = csfunction.GetEnterpriseManagementObject(selectedModel);
                 var baseModel = this.DataContext as IDataItem;
                 var emoBase = csfunction.GetEnterpriseManagementObject(baseModel);
-                csfunction.DeleteRelashionship(Data.RelationshipPeripheralsToOthers, monitoringObject, emoBase);
+                csfunction.DeleteRelashionship(Data.RelationshipPeripheralsToOthers, relatedObject, emoBase);
 
                 FormCommands.Refresh.Execute(null, emoBase as System.Windows.IInputElement);
             }
@@ -179,11 +179,11 @@ namespace Solvelia.AssetManagement.Forms
             try
             {
                 var cachedItem = (BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection>)lv_networks.SelectedItem;
-                IDataItem baseModel1 = cachedItem;
-                var monitoringObject = csfunction.GetEnterpriseManagementObject(baseModel1);
+                IDataItem selectedModel = cachedItem;
+                var relatedObject = csfunction.GetEnterpriseManagementObject(selectedModel);
                 var baseModel = this.DataContext as IDataItem;
                 var emoBase = csfunction.GetEnterpriseManagementObject(baseModel);
-                csfunction.DeleteRelashionship(Data.RelationshipNetworksToOthers, monitoringObject, emoBase);
+                csfunction.DeleteRelashionship(Data.RelationshipNetworksToOthers, relatedObject, emoBase);
 
                 FormCommands.Refresh.Execute(null, emoBase as System.Windows.IInputElement);
             }
@@ -205,11 +205,11 @@ namespace Solvelia.AssetManagement.Forms
             try
             {
                 var cachedItem = (BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection>)lv_phones.SelectedItem;
-                IDataItem baseModel1 = cachedItem;
-                var monitoringObject = csfunction.GetEnterpriseManagementObject(baseModel1);
+                IDataItem selectedModel = cachedItem;
+                var relatedObject = csfunction.GetEnterpriseManagementObject(selectedModel);
                 var baseModel = this.DataContext as IDataItem;
                 var emoBase = csfunction.GetEnterpriseManagementObject(baseModel);
-                csfunction.DeleteRelashionship(Data.RelationshipPhonesToOthers, monitoringObject, emoBase);
+                csfunction.DeleteRelashionship(Data.RelationshipPhonesToOthers, relatedObject, emoBase);
 
                 FormCommands.Refresh.Execute(null, emoBase as System.Windows.IInputElement);
             }

@@ -163,8 +163,8 @@ namespace Solvelia.AssetManagement.Forms
         private void OnPreviewSubmit(object sender, PreviewFormCommandEventArgs e)
         {
             IDataItem d = this.DataContext as IDataItem;
-            string peripheralsDisplayName = d["PhonesDisplayName"]?.ToString();
-            d["DisplayName"] = peripheralsDisplayName;
+            string phonesDisplayName = d["PhonesDisplayName"]?.ToString();
+            d["DisplayName"] = phonesDisplayName;
         }
     }
 }

@@ -184,14 +184,14 @@ namespace Solvelia.AssetManagement.Forms
                 IDataItem dataitem = item;
 
 
-                EnterpriseManagementObject emo_items_orders = csfunction.GetEnterpriseManagementObject(dataitem);
+                EnterpriseManagementObject emo_items_peripherals = csfunction.GetEnterpriseManagementObject(dataitem);
 
 
                 EnterpriseManagementObject emo_selected = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
                 // The server is the source and the peripheral the target, following
                 // ServersToPeripherals.
                 csfunction.DeleteRelashionship(Data.RelationshipServersToPeripherals
-                , emo_selected, emo_items_orders
+                , emo_selected, emo_items_peripherals
             );
 
                 FormCommands.Refresh.Execute(null, emo_selected as IInputElement);
@@ -261,12 +261,12 @@ namespace Solvelia.AssetManagement.Forms
                 IDataItem dataitem = item;
 
 
-                EnterpriseManagementObject emo_items_orders = csfunction.GetEnterpriseManagementObject(dataitem);
+                EnterpriseManagementObject emo_items_networks = csfunction.GetEnterpriseManagementObject(dataitem);
 
 
                 EnterpriseManagementObject emo_selected = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
                 csfunction.DeleteRelashionship(Data.RelationshipServersToNetworks
-                , emo_selected, emo_items_orders
+                , emo_selected, emo_items_networks
             );
 
 
@@ -339,12 +339,12 @@ namespace Solvelia.AssetManagement.Forms
 
                 
 
-                EnterpriseManagementObject emo_items_insurances = csfunction.GetEnterpriseManagementObject(dataitem);
+                EnterpriseManagementObject emo_items_others = csfunction.GetEnterpriseManagementObject(dataitem);
 
 
                 EnterpriseManagementObject emo_selected = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
                 csfunction.DeleteRelashionship(Data.RelationshipServersToOthers
-                , emo_selected, emo_items_insurances
+                , emo_selected, emo_items_others
             );
 
                 FormCommands.Refresh.Execute(null, emo_selected as IInputElement);
