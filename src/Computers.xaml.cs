@@ -36,8 +36,8 @@ namespace Solvelia.AssetManagement.Forms
 
             // The pane is built in code and assigned to the empty RelatedItemsTab, so the XAML and
             // this line must agree on that tab's name.
-            this._relatedItemsPane = new RelatedItemsPane((IRelatedItemsConfiguration) new ConfigItemRelatedItemsConfiguration());
-            this.RelatedItemsTab.Content = (object) this._relatedItemsPane;
+            this._relatedItemsPane = new RelatedItemsPane(new ConfigItemRelatedItemsConfiguration());
+            this.RelatedItemsTab.Content = this._relatedItemsPane;
 
             // Function resolves the management group session when constructed, so the console
             // session must already be available when this form is created.
@@ -51,7 +51,7 @@ namespace Solvelia.AssetManagement.Forms
             // Opens the selected linked item, then refreshes this form so changes made in the
             // popped-out form show in the lists.
             EditIdentityFromListView((ListView) sender);
-            FormCommands.Refresh.Execute((object)null, this.DataContext as IInputElement);
+            FormCommands.Refresh.Execute(null, this.DataContext as IInputElement);
         }
 
         private void EditIdentityFromListView(ListView listView)
@@ -61,10 +61,7 @@ namespace Solvelia.AssetManagement.Forms
             BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection> selectItem = (BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection>)listView.SelectedItem;
             if (selectItem == null)
                 return;
-            IDataItem dataItem = (IDataItem)selectItem;
-            IDataItem mainItem = this.DataContext as IDataItem;
-            // The result is not used; the call only costs a server lookup.
-            EnterpriseManagementObject newparent = csfunction.GetEnterpriseManagementObject(mainItem);
+            IDataItem dataItem = selectItem;
             FormUtilities.Instance.PopoutForm(dataItem);
         }
 
@@ -73,7 +70,7 @@ namespace Solvelia.AssetManagement.Forms
             try
             {
                 BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection> selectItem = (BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection>)lv_orders.SelectedItem;
-                IDataItem dataItem = (IDataItem)selectItem;
+                IDataItem dataItem = selectItem;
                 EnterpriseManagementObject xOMLinkedObject = csfunction.GetEnterpriseManagementObject(dataItem);
 
                 EnterpriseManagementObject xOMMainObject = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
@@ -144,7 +141,7 @@ namespace Solvelia.AssetManagement.Forms
             try
             {
                 BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection> selectItem = (BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection>)lv_peripherals.SelectedItem;
-                IDataItem dataItem = (IDataItem)selectItem;
+                IDataItem dataItem = selectItem;
                 EnterpriseManagementObject xOMLinkedObject = csfunction.GetEnterpriseManagementObject(dataItem);
 
                 EnterpriseManagementObject xOMMainObject = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
@@ -209,7 +206,7 @@ namespace Solvelia.AssetManagement.Forms
             try
             {
                 BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection> selectItem = (BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection>)lv_networks.SelectedItem;
-                IDataItem dataItem = (IDataItem)selectItem;
+                IDataItem dataItem = selectItem;
                 EnterpriseManagementObject xOMLinkedObject = csfunction.GetEnterpriseManagementObject(dataItem);
 
                 EnterpriseManagementObject xOMMainObject = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);
@@ -273,7 +270,7 @@ namespace Solvelia.AssetManagement.Forms
             try
             {
                 BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection> selectItem = (BindableCachedDataItem<Microsoft.EnterpriseManagement.Common.IComposableProjection>)lv_others.SelectedItem;
-                IDataItem dataItem = (IDataItem)selectItem;
+                IDataItem dataItem = selectItem;
                 EnterpriseManagementObject xOMLinkedObject = csfunction.GetEnterpriseManagementObject(dataItem);
 
                 EnterpriseManagementObject xOMMainObject = csfunction.GetEnterpriseManagementObject(this.DataContext as IDataItem);

@@ -50,8 +50,6 @@ namespace Solvelia.AssetManagement.Forms
             if (SelectedItem == null)
                 return;
             IDataItem DataObject = SelectedItem;
-            IDataItem ContextItem = this.DataContext as IDataItem;
-            EnterpriseManagementObject CurrentItem = csfunction.GetEnterpriseManagementObject(ContextItem);
             Microsoft.EnterpriseManagement.GenericForm.FormUtilities.Instance.PopoutForm(DataObject);
         }
 

@@ -164,10 +164,6 @@ namespace Solvelia.AssetManagement.Forms
 
              IDataItem irelateditems = item;
 
-             IDataItem orderItem = this.DataContext as IDataItem;
-
-             Microsoft.EnterpriseManagement.Common.EnterpriseManagementObject orderObject = csfunction.GetEnterpriseManagementObject(orderItem);
-
              FormUtilities.Instance.PopoutForm(irelateditems);
 
          }

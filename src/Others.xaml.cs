@@ -56,10 +56,6 @@ namespace Solvelia.AssetManagement.Forms
                 return;
 
             IDataItem selectedModel = cachedItem;
-            // emoBase is computed but not used by PopoutForm; it still calls into Function, so
-            // removing it changes whether that call can throw.
-            var baseModel = this.DataContext as IDataItem;
-            var emoBase = csfunction.GetEnterpriseManagementObject(baseModel);
 
 
             FormUtilities.Instance.PopoutForm(selectedModel);

@@ -52,8 +52,6 @@ namespace Solvelia.AssetManagement.Forms
             if (selected == null)
                 return;
             IDataItem selected_DataItem = selected;
-            IDataItem thisWin_DataItem = DataContext as IDataItem;
-            EnterpriseManagementObject thisWin_emo = csfunction.GetEnterpriseManagementObject(thisWin_DataItem);
             FormUtilities.Instance.PopoutForm(selected_DataItem);
         }
 

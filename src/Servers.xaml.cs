@@ -26,9 +26,9 @@ namespace Solvelia.AssetManagement.Forms
             // Builds the XAML tree first, so RelatedItemsTab exists before the pane is placed in
             // it.
             this.InitializeComponent();
-            //3. Create an instance of the related items pane
+            // Create an instance of the related items pane
             _relatedItemsPane = new RelatedItemsPane(new ConfigItemRelatedItemsConfiguration());
-            //4. Stick our new RelatedItemsPane into our new tab
+            // Stick our new RelatedItemsPane into our new tab
 
             RelatedItemsTab.Content = _relatedItemsPane;
 
@@ -74,8 +74,6 @@ namespace Solvelia.AssetManagement.Forms
 
             IDataItem dataitem = item;
 
-            IDataItem DataItem = this.DataContext as IDataItem;
-            EnterpriseManagementObject mo = csfunction.GetEnterpriseManagementObject(DataItem);
 
             
             // Opens the selected item in its own form window. The server on this form stays open
@@ -115,7 +113,7 @@ namespace Solvelia.AssetManagement.Forms
         }
 
         /// <summary>
-        /// Shwo orders item from orders tab
+        /// Show orders item from orders tab
         /// </summary>
         private void btn_orders_view(object sender, RoutedEventArgs e)
         {
@@ -129,7 +127,7 @@ namespace Solvelia.AssetManagement.Forms
         /// </summary>
         private void btn_peripherals_add(object sender, RoutedEventArgs e)
         {
-            //select columns from propreties picker
+            //select columns from properties picker
             Dictionary<string, string> columns = new Dictionary<string, string>();
 
             // Keys are property paths on the picked class and values are the column headers of the
@@ -212,7 +210,7 @@ namespace Solvelia.AssetManagement.Forms
         /// </summary>
         private void btn_networks_add(object sender, RoutedEventArgs e)
         {
-            //select columns from propreties picker
+            //select columns from properties picker
             Dictionary<string, string> columns = new Dictionary<string, string>();
 
             // Same column layout as the peripherals picker, with the Networks property prefix.
@@ -288,7 +286,7 @@ namespace Solvelia.AssetManagement.Forms
         /// </summary>
         private void btn_others_add(object sender, RoutedEventArgs e)
         {
-            //select columns from propreties picker
+            //select columns from properties picker
             Dictionary<string, string> columns = new Dictionary<string, string>();
 
             // Same column layout again, with the Others property prefix.

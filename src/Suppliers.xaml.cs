@@ -23,9 +23,9 @@ namespace Solvelia.AssetManagement.Forms
         public Suppliers()
         {
             this.InitializeComponent();
-            //3. Create an instance of the related items pane
+            // Create an instance of the related items pane
             _relatedItemsPane = new RelatedItemsPane(new ConfigItemRelatedItemsConfiguration());
-            //4. Stick our new RelatedItemsPane into our new tab
+            // Stick our new RelatedItemsPane into our new tab
 
             RelatedItemsTab.Content = _relatedItemsPane;
 
@@ -67,8 +67,6 @@ namespace Solvelia.AssetManagement.Forms
             
             IDataItem dataitem = item;
        
-            IDataItem DataItem = this.DataContext as IDataItem;
-            EnterpriseManagementObject mo = csfunction.GetEnterpriseManagementObject(DataItem);
                        
             FormUtilities.Instance.PopoutForm(dataitem);
         }
@@ -78,7 +76,7 @@ namespace Solvelia.AssetManagement.Forms
         /// </summary>
         private void btn_orders_add(object sender, RoutedEventArgs e)
         {
-            //select columns from propreties picker
+            //select columns from properties picker
             Dictionary<string, string> columns = new Dictionary<string, string>();
 
             // Keys are property paths on the order class and values are the picker column headers.
@@ -149,7 +147,7 @@ namespace Solvelia.AssetManagement.Forms
         }
 
         /// <summary>
-        /// Shwo order item from orders tab
+        /// Show order item from orders tab
         /// </summary>
         private void btn_orders_view(object sender, RoutedEventArgs e)
         {
