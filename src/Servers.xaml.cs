@@ -86,8 +86,8 @@ namespace Solvelia.AssetManagement.Forms
 
             try
             {
-                // No try/catch guards the cast, but the surrounding catch turns a missing
-                // selection or a failed unlink into a message box instead of a crash.
+                // The catch below turns a missing selection or a failed unlink into a message box
+                // instead of a crash.
                 BindableCachedDataItem<IComposableProjection> item = (BindableCachedDataItem<IComposableProjection>)lv_orders.SelectedItem;
 
                 IDataItem dataitem = item;
